@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class MenuSceneMoveTrack : MonoBehaviour
+{
+    private float verticleDistance = -1f;
+    
+    private void Awake ()
+	    {
+        GameManager.Instance.CameraOrthographicSize = 10.24f;
+    }
+    
+    private void OnDisable ()
+	    {
+	        
+	    }
+    
+    private void Update ()
+	    {        
+        const float trackSpeed = 20f;
+        float transform = verticleDistance * trackSpeed * Time.deltaTime;
+        // Scrolls down at 20 units per second scaled by orthographic size / 9.6. With 10.24 that
+        // is about 21.3 units per second.
+        transform = transform * GameManager.Instance.CameraOrthographicSize / 9.6f;
+        base.transform.Translate (new Vector3 (0f, transform, 0f));
+
+    }
+}
