@@ -14,6 +14,7 @@ public class MenuSceneAnimation : MonoBehaviour
         
 		private void Start ()
 			{
+                InitializeFirstTrack ();
                 StartCoroutine (TitleAnimation ());
                 StartCoroutine (glitterAnimation ());
                 StartCoroutine (playButtonAnimation ());
