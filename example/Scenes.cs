@@ -68,10 +68,10 @@ public static class Scenes
 
 		Transform texts = Make ("Texts").transform;
 		GameController controller = Make<GameController> ("GameController");
-		controller.scoreText = Text ("Score", texts);
-		controller.fuelText = Text ("Fuel", texts);
-		controller.distanceText = Text ("Distance", texts);
-		controller.missileText = Text ("Missiles", texts);
+		controller.scoreText = Text ("ScoreText", texts);
+		controller.fuelText = Text ("FuelText", texts);
+		controller.distanceText = Text ("DistanceText", texts);
+		controller.missileText = Text ("MissileText", texts);
 		controller.scoreProgressBar = Make<tk2dUIProgressBar> ("FuelBar");
 
 		GameObject playerCar = Art ("PlayerCar", null, 0f, -6f, Constants.TAG_PLAYER_CAR).gameObject;
@@ -100,6 +100,9 @@ public static class Scenes
 		life.LifeOn = new Sprite { name = "LifeOn" };
 		life.LifeOff = new Sprite { name = "LifeOff" };
 		life.LifeSprite = new[] { Art ("Life1", life.transform), Art ("Life2", life.transform), Art ("Life3", life.transform) };
+		foreach (SpriteRenderer icon in life.LifeSprite) {
+			icon.sprite = life.LifeOn;
+		}
 		PowerUpGenerator generator = Make<PowerUpGenerator> ("PowerUpGenerator");
 		generator.powers = new[] {
 			Art ("Shield", prefabs, 0f, 0f, Constants.TAG_SHIELD).gameObject,
