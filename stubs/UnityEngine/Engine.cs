@@ -296,13 +296,16 @@ namespace UnityEngine
 			HashSet<Tuple<Collider2D, Collider2D>> overlapping = new HashSet<Tuple<Collider2D, Collider2D>> ();
 			for (int i = 0; i < colliders.Length; i++) {
 				for (int j = i + 1; j < colliders.Length; j++) {
-					Tuple<Collider2D, Collider2D> pair = Tuple.Create (colliders[i], colliders[j]);
-					Vector3 gap = colliders[i].transform.position - colliders[j].transform.position;
-					if (Math.Sqrt (gap.x * gap.x + gap.y * gap.y) > Reach (colliders[i]) + Reach (colliders[j]) || !overlapping.Add (pair) || touching.Contains (pair)) {
+					Collider2D a = colliders[i], b = colliders[j];
+					Vector3 gap = a.transform.position - b.transform.position;
+					if (Math.Sqrt (gap.x * gap.x + gap.y * gap.y) > Reach (a) + Reach (b)) {
 						continue;
 					}
-					Broadcast (colliders[i].gameObject, "OnCollisionEnter2D", new Collision2D (colliders[j]));
-					Broadcast (colliders[j].gameObject, "OnCollisionEnter2D", new Collision2D (colliders[i]));
+					overlapping.Add (Tuple.Create (a, b));
+					if (!touching.Contains (Tuple.Create (a, b))) {
+						Broadcast (a.gameObject, "OnCollisionEnter2D", new Collision2D (b));
+						Broadcast (b.gameObject, "OnCollisionEnter2D", new Collision2D (a));
+					}
 				}
 			}
 			touching = overlapping;
