@@ -27,10 +27,8 @@ public static class Program
 			} else if (GameObject.Find (words[0]) == null) {
 				Console.WriteLine ("No active object " + words[0] + ": line skipped");
 				continue;
-			} else if (words.Length > 2) {
-				GameObject.Find (words[0]).SendMessage (words[1], float.Parse (words[2], CultureInfo.InvariantCulture));
 			} else {
-				GameObject.Find (words[0]).SendMessage (words[1]);
+				GameObject.Find (words[0]).SendMessage (words[1], words.Length > 2 ? (object)float.Parse (words[2], CultureInfo.InvariantCulture) : null);
 			}
 			Show ();
 		}
