@@ -50,9 +50,7 @@ public class Missile : MonoBehaviour {
 		// here.
 		StartCoroutine(FlyScore(myTransform, other.collider.tag));
 
-		Vector3 carAccidentPos = myTransform.position;
-		
-		GameObject carAccidentClone = (GameObject) Instantiate(carAccident, carAccidentPos, Quaternion.identity);
+		GameObject carAccidentClone = (GameObject) Instantiate(carAccident, myTransform.position, Quaternion.identity);
 		
 		float i = 0.0f;
         while (i < 1.0f) {
@@ -74,20 +72,20 @@ public class Missile : MonoBehaviour {
 			
 			// A Pit hit matches no branch and adds no points.
 			if (tag == "WhiteCar") {
-				gameController.GetComponent<GameController>().SetScore(50);
-				flyingScoreClone.text = 50.ToString();
+				gameController.GetComponent<GameController>().SetScore(Constants.WHITE_CAR_OVERTAKE_SCORE);
+				flyingScoreClone.text = Constants.WHITE_CAR_OVERTAKE_SCORE.ToString();
 			}
 			else if (tag == "SkyBlueCar") {
 				flyingScoreClone.color = Color.cyan;
 				
-				gameController.GetComponent<GameController>().SetScore(150);
-				flyingScoreClone.text = 150.ToString();
+				gameController.GetComponent<GameController>().SetScore(Constants.BLUE_CAR_OVERTAKE_SCORE);
+				flyingScoreClone.text = Constants.BLUE_CAR_OVERTAKE_SCORE.ToString();
 			}
 			else if (tag == "RedCar") {
 				flyingScoreClone.color = Color.red;
 				
-				gameController.GetComponent<GameController>().SetScore(100);
-				flyingScoreClone.text = 100.ToString();
+				gameController.GetComponent<GameController>().SetScore(Constants.RED_CAR_OVERTAKE_SCORE);
+				flyingScoreClone.text = Constants.RED_CAR_OVERTAKE_SCORE.ToString();
 			}
 		}
 	}
