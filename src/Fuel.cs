@@ -15,7 +15,7 @@ public class Fuel : MonoBehaviour
 	/// </summary>
 	void OnEnable ()
 	{
-		GameManager.Instance.Fuel = 500.0f;
+		GameManager.Instance.Fuel = Constants.INITIAL_FUEL;
 		gameController.SetFuel(GameManager.Instance.Fuel);
 		GameManager.Instance.Score = 0;
 		StartCoroutine (startFuelDecrement ());

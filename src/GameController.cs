@@ -58,7 +58,7 @@ public class GameController : MonoBehaviour
 
 		// Reads and clamps GameManager.Instance.Fuel to 0..500, so callers set that value before
 		// calling.
-		GameManager.Instance.Fuel = Mathf.Clamp (GameManager.Instance.Fuel, 0.0f, 500.0f);
+		GameManager.Instance.Fuel = Mathf.Clamp (GameManager.Instance.Fuel, 0.0f, Constants.INITIAL_FUEL);
 	
 	   
 			// Runs on every fuel update, so the warning starts or stops as fuel crosses 20.
@@ -105,6 +105,6 @@ public class GameController : MonoBehaviour
 	private void SetScoreProgress ()
 	{
 		// The bar shows fuel as a fraction of the 500 maximum, so 250 gives 0.5.
-		scoreProgressBar.Value = GameManager.Instance.Fuel / 500.0f;
+		scoreProgressBar.Value = GameManager.Instance.Fuel / Constants.INITIAL_FUEL;
 	}
 }
