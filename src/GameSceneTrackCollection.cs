@@ -12,7 +12,7 @@ public class GameSceneTrackCollection : MonoBehaviour
 		public GameObject[] snowTracks_1536_2048;
                
         public GameObject[] iPadTracks;
-        private int selectedTrack;
+        private int selectedTheme;
 
         #region MONO_BEHAVIOUR_METHODS
 
@@ -20,14 +20,14 @@ public class GameSceneTrackCollection : MonoBehaviour
 		private void Awake ()
 		{
                 // Theme 0 is jungle, 1 countryside, 2 beach and 3 snow. A missing key reads as 0.
-                selectedTrack = PlayerPrefs.GetInt ("Theme");                
+                selectedTheme = PlayerPrefs.GetInt ("Theme");                
                 CreateTracksPool ();
                 // The first track spawns at the origin. This needs GameManager.Instance and its
                 // track list to exist already.
                 AllocateTrack (Vector3.zero);        
 				// AllocateTrack does not read this value; GenerateTrack uses it to place every
 				// later track.
-				GameManager.Instance.TrackLength = 61.44f;
+				GameManager.Instance.TrackLength = Constants.IPAD_TRACK_LENGTH;
         }
     
         #endregion //MONO_BEHAVIOUR_METHODS
@@ -38,19 +38,19 @@ public class GameSceneTrackCollection : MonoBehaviour
 		private void CreateTracksPool ()
 		{
                 // Pools are built only when TrackIndex is 3.
-                if (selectedTrack == 0 && GameManager.Instance.TrackIndex == 3) {
+                if (selectedTheme == Constants.JUNGLE_THEME && GameManager.Instance.TrackIndex == Constants.BG_2048X1536_INDEX) {
                         foreach (GameObject track in jungleTracks_1536_2048) {
                                 track.GetComponent<Track> ().CreatePool ();
                         }
-                } else if (selectedTrack == 1 && GameManager.Instance.TrackIndex == 3) {
+                } else if (selectedTheme == Constants.COUNTRY_SIDE_THEME && GameManager.Instance.TrackIndex == Constants.BG_2048X1536_INDEX) {
                         foreach (GameObject track in countrySideTracks_1536_2048) {
                                 track.GetComponent<Track> ().CreatePool ();
                         }
-                } else if (selectedTrack == 2 && GameManager.Instance.TrackIndex == 3) {
+                } else if (selectedTheme == Constants.BEACH_THEME && GameManager.Instance.TrackIndex == Constants.BG_2048X1536_INDEX) {
                         foreach (GameObject track in beachTracks_1536_2048) {
                                 track.GetComponent<Track> ().CreatePool ();
                         }
-                } else if (selectedTrack == 3 && GameManager.Instance.TrackIndex == 3) {
+                } else if (selectedTheme == Constants.SNOW_THEME && GameManager.Instance.TrackIndex == Constants.BG_2048X1536_INDEX) {
                         foreach (GameObject track in snowTracks_1536_2048) {
                                 track.GetComponent<Track> ().CreatePool ();
                         }
@@ -77,16 +77,16 @@ public class GameSceneTrackCollection : MonoBehaviour
                 // Theme must be 0..3; any other value leaves this null.
                 Track currentTrack = null;
                 
-                if (selectedTrack == 0) {
+                if (selectedTheme == Constants.JUNGLE_THEME) {
                         currentTrack = jungleTracks_1536_2048 [trackCounter].GetComponent<Track> ().Spawn (position);
 								
-                } else if (selectedTrack == 1) {
+                } else if (selectedTheme == Constants.COUNTRY_SIDE_THEME) {
                         currentTrack = countrySideTracks_1536_2048 [trackCounter].GetComponent<Track> ().Spawn (position);
 								
-                } else if (selectedTrack == 2) {
+                } else if (selectedTheme == Constants.BEACH_THEME) {
                         currentTrack = beachTracks_1536_2048 [trackCounter].GetComponent<Track> ().Spawn (position);
 								
-                } else if (selectedTrack == 3) {
+                } else if (selectedTheme == Constants.SNOW_THEME) {
                         currentTrack = snowTracks_1536_2048 [trackCounter].GetComponent<Track> ().Spawn (position);
 								
                 }
@@ -128,9 +128,7 @@ public class GameSceneTrackCollection : MonoBehaviour
 				
                 // Position comes from trackObject's parent, so callers pass a child of the track
                 // root. The new track goes one TrackLength higher, so a root at y 0 gives 61.44.
-                Transform trackParentObject = trackObject.transform.parent;
-                GameObject trackCollection = trackParentObject.gameObject;
-                Vector3 trackPrefabPosition = trackCollection.transform.position;
+                Vector3 trackPrefabPosition = trackObject.transform.parent.position;
                 Debug.Log ("Track Length : " + GameManager.Instance.TrackLength);
 				trackPrefabPosition.y += GameManager.Instance.TrackLength;
 				
