@@ -35,7 +35,7 @@ public class MenuSceneCars : MonoBehaviour
                 // -8.53..-2.13.
                 float randomY = UnityEngine.Random.Range (-8, -1);
                 Vector3 toPos = new Vector3 (cars [carCounter].transform.position.x, randomY, 0.0f);
-                toPos.y = toPos.y * GetCameraOrthographicSize () / 9.6f;
+                toPos.y = toPos.y * GetCameraOrthographicSize () / Constants.DEFAULT_CAMERA_ORTHOGRAPHIC_SIZE;
                 MoveCar (cars [carCounter], cars [carCounter].transform.position, toPos);
                 carCounter++;
                 // Cycles through only the first three cars, so cars needs at least three entries.

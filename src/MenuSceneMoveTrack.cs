@@ -17,11 +17,11 @@ public class MenuSceneMoveTrack : MonoBehaviour
     private void Update ()
 	    {        
         const float trackSpeed = 20f;
-        float transform = verticleDistance * trackSpeed * Time.deltaTime;
+        float distance = verticleDistance * trackSpeed * Time.deltaTime;
         // Scrolls down at 20 units per second scaled by orthographic size / 9.6. With 10.24 that
         // is about 21.3 units per second.
-        transform = transform * GameManager.Instance.CameraOrthographicSize / 9.6f;
-        base.transform.Translate (new Vector3 (0f, transform, 0f));
+        distance = distance * GameManager.Instance.CameraOrthographicSize / Constants.DEFAULT_CAMERA_ORTHOGRAPHIC_SIZE;
+        transform.Translate (new Vector3 (0f, distance, 0f));
 
     }
 }

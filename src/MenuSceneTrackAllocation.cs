@@ -14,24 +14,22 @@ public class MenuSceneTrackAllocation : MonoBehaviour
     
     private void Update ()
 			{
-        float trackNextLocation = -19.2f;
-        trackNextLocation = Utility.GetPosition(trackNextLocation);        
+        float trackNextLocation = Utility.GetPosition(-Constants.WINDOWS_TRACK_HEIGHT);        
         // firstTime makes each track spawn its successor at its EndPoint only once, after it
         // scrolls below -19.2 passed through Utility.GetPosition.
-        if (base.transform.position.y < trackNextLocation && firstTime) {
+        if (transform.position.y < trackNextLocation && firstTime) {
             firstTime = false;
             GameObject track = GameObject.Find("MenuSceneTrackCollection").GetComponent<MenuSceneTrackCollection>().tracks[TrackId.instance.trackId];
 
 			
-			  Instantiate (track, base.transform.FindChild ("EndPoint").transform.position, Quaternion.identity);
+			  Instantiate (track, transform.FindChild ("EndPoint").position, Quaternion.identity);
 		
 		  }
         
-        float deleteTrackLocation = -57.6f;
-        deleteTrackLocation = Utility.GetPosition(deleteTrackLocation);        
+        float deleteTrackLocation = Utility.GetPosition(-Constants.WINDOWS_TRACK_LENGTH);        
         // Destroys itself once below -57.6 passed through Utility.GetPosition.
-        if (base.transform.position.y < deleteTrackLocation) {
-            Destroy (base.gameObject);
+        if (transform.position.y < deleteTrackLocation) {
+            Destroy (gameObject);
         }
     }
 }
