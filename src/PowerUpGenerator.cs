@@ -42,11 +42,11 @@ public class PowerUpGenerator : MonoBehaviour
                     //Generate powerup to pick up
                     Vector3 pos = new Vector3(Random.Range(-6, 6), Random.Range(-6, 6), 0) ;
                     // x and y start in -6..5, so y lands in 13.2..18.2.
-                    pos.y += 19.2f;
+                    pos.y += Constants.TRACK_HEIGHT;
                     // Random.Range with ints excludes the max, so only powers[0] and powers[1] are
                     // ever picked, and the array needs at least two entries.
                     int randomPower = Random.Range(0, 2);
-                    GameObject powerClone = (GameObject)Instantiate(powers[randomPower], pos, Quaternion.identity);
+                    Instantiate(powers[randomPower], pos, Quaternion.identity);
                 }
             }
             else
@@ -73,8 +73,8 @@ public class PowerUpGenerator : MonoBehaviour
                 GameManager.Instance.MissileRange += 1000;
                 //Generate missile
                 Vector3 pos = new Vector3(Random.Range(-6, 6), Random.Range(-6, 6), 0);
-                pos.y += 19.2f;
-                GameObject missileClone = (GameObject)Instantiate(missile, pos, Quaternion.identity);
+                pos.y += Constants.TRACK_HEIGHT;
+                Instantiate(missile, pos, Quaternion.identity);
             }
         }
     }
@@ -92,8 +92,8 @@ public class PowerUpGenerator : MonoBehaviour
                 GameManager.Instance.OilSlickRange += 500;
                 //Generate oil slick
                 Vector3 pos = new Vector3(Random.Range(-6, 6), Random.Range(-6, 6), 0);
-                pos.y += 19.2f;
-                GameObject oilSlickClone = (GameObject)Instantiate(oilSlick, pos, Quaternion.identity);
+                pos.y += Constants.TRACK_HEIGHT;
+                Instantiate(oilSlick, pos, Quaternion.identity);
             }
         }
     }
