@@ -11,7 +11,7 @@ public class ControllingCameraAspectScript : MonoBehaviour
 	void Start ()
 	{
 		float overlayPlayableAspectRatio = (3f / 4f);
-		float currentDeviceAspectRatio = (float)Screen.width / (float)Screen.height; 
+		float currentDeviceAspectRatio = (float)Screen.width / Screen.height; 
 		float ratio = currentDeviceAspectRatio / overlayPlayableAspectRatio;
 	
 		Camera mainCamera = GetComponent<Camera>();

@@ -19,7 +19,7 @@ public class GameController : MonoBehaviour
 	{
 		SoundManager.Instance.PlayGameSceneBackSound ();                
 		// Keeps the screen awake during play.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		GameObject.Find("BackGroundSound").GetComponent<AudioSource>().enabled = false;
 		missileText.text = GameManager.Instance.Missiles.ToString ();
         

@@ -17,7 +17,7 @@ public class Initializer : MonoBehaviour
         /// </summary>
         private void Start()
         {
-                Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+                Screen.sleepTimeout = SleepTimeout.NeverSleep;
                 // Looks the object up by name so only one Ads object exists. The clone is renamed
                 // because Instantiate adds "(Clone)" to the name, and the lookup would then miss
                 // it.

@@ -35,7 +35,7 @@ public class Instruction : MonoBehaviour
         void Start()
         {
                 // Starts fully hidden, with a zero-width clip rect centred at x 0.5.
-                base.transform.GetComponent<tk2dClippedSprite>().ClipRect = new Rect(clipRegionX, 0f, clipRegionW, 1f);
+                GetComponent<tk2dClippedSprite>().ClipRect = new Rect(clipRegionX, 0f, clipRegionW, 1f);
                 StartCoroutine(startAnimation());
         }
 
@@ -52,7 +52,7 @@ public class Instruction : MonoBehaviour
                 {
                         clipRegionW += diffWidth;
                         clipRegionX -= diffWidth / 2;
-                        base.transform.GetComponent<tk2dClippedSprite>().ClipRect = new Rect(clipRegionX, 0f, clipRegionW, 1f);
+                        GetComponent<tk2dClippedSprite>().ClipRect = new Rect(clipRegionX, 0f, clipRegionW, 1f);
                         StartCoroutine(startAnimation());
                 }
                 else
@@ -77,14 +77,14 @@ public class Instruction : MonoBehaviour
                 {
                         clipRegionW -= diffWidth;
                         clipRegionX += diffWidth / 2;
-                        base.transform.GetComponent<tk2dClippedSprite>().ClipRect = new Rect(clipRegionX, 0f, clipRegionW, 1f);
+                        GetComponent<tk2dClippedSprite>().ClipRect = new Rect(clipRegionX, 0f, clipRegionW, 1f);
                         StartCoroutine(stopAnimation());
                 }
                 else
                 {
                         clipRegionX = 0.5f;
                         clipRegionW = 0.0f;
-                        base.transform.GetComponent<tk2dClippedSprite>().ClipRect = new Rect(clipRegionX, 0f, clipRegionW, 1f);
+                        GetComponent<tk2dClippedSprite>().ClipRect = new Rect(clipRegionX, 0f, clipRegionW, 1f);
                         StopCoroutine("stopAnimation");
                         // Allows a second reveal: the reveal and hide play twice, then the sprite
                         // stays hidden.
