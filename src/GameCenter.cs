@@ -36,7 +36,7 @@ public class GameCenter : MonoBehaviour
 	/// Reports the score.
 	/// </summary>
 	/// <param name="score">Score.</param>
-	/// <param name="leaderboardID">Leaderboard I.</param>
+	/// <param name="leaderboardID">Leaderboard ID.</param>
 	public static void ReportScore(long score,string leaderboardID)
 	{               
 		if (isAuthenticated) {

@@ -87,7 +87,7 @@ public class GameController : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Plaies the fuel warning sound.
+	/// Plays the fuel warning sound.
 	/// </summary>
 	private void playFuelWarningSound ()
 	{
