@@ -59,7 +59,7 @@ public class GamePlayTests
 		Assert.Equal (500f, GameManager.Instance.Fuel);
 		Assert.Equal (0, GameManager.Instance.Score);
 
-		float fuel = 500f, time = 0f, drained = 0f;
+		float fuel = 500f, time = 0f;
 		int drains = 0;
 		for (int frame = 1; frame <= 30 * 60; frame++) {
 			Engine.Play (Engine.FrameTime);
